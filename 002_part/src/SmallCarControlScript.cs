@@ -590,14 +590,14 @@ void FixedUpdate () {
 		// RestSecs = 250 - elapsed whole seconds.
 		int clockRefresh = (int)Time.timeSinceLevelLoad ;
 		
-		if(Level_Control.Levelno <=2)
+		if(LevelControl.Level <=2)
 		RestSecs = StartTime - clockRefresh;
 		
-		  if(Level_Control.Levelno <= 8)
+		  if(LevelControl.Level <= 8)
 		RestSecs = StartTime - clockRefresh;
 		
 		
-		  if(Level_Control.Levelno >8)
+		  if(LevelControl.Level >8)
 		RestSecs = StartTime - clockRefresh;
 	
 			
