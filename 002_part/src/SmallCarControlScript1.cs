@@ -274,8 +274,6 @@ public class SmallCarControlScript1 : MonoBehaviour {
 			if( touch.phase == TouchPhase.Began && GareRectFwd.Contains( fingerPos ) )
 				isDirForward = !isDirForward;
 
-			// While a touch is active, only the brake rect is tested. The accelerator branch is
-			// reached only for touches that have ended or been cancelled.
 			if(touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled ){
 
 				if( brakeRect.Contains( fingerPos ) )
@@ -286,13 +284,13 @@ public class SmallCarControlScript1 : MonoBehaviour {
 					brakeLightleft.renderer.enabled = true;
 					brakeLightRight.renderer.enabled = true;
 				}
-			}
 			else if( AccRect.Contains( fingerPos ) )
 			{
 				if(isDirForward)
 					wheelInput = 1;
 				else
 					wheelInput = - 1;
+			}
 			}
 			else if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled )
 			{
