@@ -131,20 +131,8 @@ public static class Scenes
         city.Inst = Enumerable.Range(0, 5).Select(i => new GameObject("Instruction" + i).AddComponent<GUIText>()).ToArray();
         city.timer = new GameObject("Timer").AddComponent<GUIText>();
         city.tap = Button("tap", 0.5f, 0.5f);
-        city.taskComp = new GameObject("taskComp");
-        city.taskComp.AddComponent<AudioSource>();
-        win = city.taskComp.AddComponent<Win1>();
-        win.rePlay = Button("replay", 0.4f, 0.3f);
-        win.next = Button("next", 0.6f, 0.3f);
-        win.rePlaySelectors = new[] { Tex("replay"), Tex("replay pressed") };
-        win.nextSelectors = new[] { Tex("next"), Tex("next pressed") };
-        city.taskFail = new GameObject("taskFail");
-        city.taskFail.AddComponent<AudioSource>();
-        var fail = city.taskFail.AddComponent<GameOver>();
-        fail.rePlay = Button("replay", 0.4f, 0.3f);
-        fail.quit = Button("quit", 0.6f, 0.3f);
-        fail.rePlaySelectors = new[] { Tex("replay"), Tex("replay pressed") };
-        fail.quitSelectors = new[] { Tex("quit"), Tex("quit pressed") };
+        win = AddWin(city.taskComp = new GameObject("taskComp"));
+        AddGameOver(city.taskFail = new GameObject("taskFail"));
         var busObject = new GameObject("Bus") { tag = "Bus" };
         bus = busObject.AddComponent<Collider>();
         checkpoints = new GameObject[2];
@@ -158,5 +146,29 @@ public static class Scenes
         }
         leadBolt = new GameObject("LeadBoltAd").AddComponent<LeadBoltAd>();
         return city;
+    }
+
+    /// <summary>The win screen: music, replay and next.</summary>
+    public static Win1 AddWin(GameObject screen)
+    {
+        screen.AddComponent<AudioSource>();
+        var win = screen.AddComponent<Win1>();
+        win.rePlay = Button("replay", 0.4f, 0.3f);
+        win.next = Button("next", 0.6f, 0.3f);
+        win.rePlaySelectors = new[] { Tex("replay"), Tex("replay pressed") };
+        win.nextSelectors = new[] { Tex("next"), Tex("next pressed") };
+        return win;
+    }
+
+    /// <summary>The game-over screen: music, replay and quit.</summary>
+    public static GameOver AddGameOver(GameObject screen)
+    {
+        screen.AddComponent<AudioSource>();
+        var fail = screen.AddComponent<GameOver>();
+        fail.rePlay = Button("replay", 0.4f, 0.3f);
+        fail.quit = Button("quit", 0.6f, 0.3f);
+        fail.rePlaySelectors = new[] { Tex("replay"), Tex("replay pressed") };
+        fail.quitSelectors = new[] { Tex("quit"), Tex("quit pressed") };
+        return fail;
     }
 }

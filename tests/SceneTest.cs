@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -24,6 +26,7 @@ public abstract class SceneTest
         Pause.isPaused = false;
         GameManager.ResetData();
         GameManager.GAME_QUIT = false;
+        GameManager.isLevelCompleted = false;
     }
 
     protected static T Make<T>(string name = null) where T : Component, new() => new GameObject(name ?? typeof(T).Name).AddComponent<T>();
@@ -53,5 +56,24 @@ public abstract class SceneTest
     {
         Host.Click(x, Screen.height - y);
         Host.Frame(0.02f);
+    }
+
+    /// <summary>The other collider stays in the trigger for that many seconds, a message each 0.1 s frame.</summary>
+    protected static void Stay(GameObject trigger, Collider other, float seconds)
+    {
+        Host.Frame(0.1f);
+        for (float t = 0f; t < seconds - 0.05f; t += 0.1f)
+        {
+            if (trigger) trigger.SendMessage("OnTriggerStay", other);
+            Host.Frame(0.1f);
+        }
+    }
+
+    /// <summary>What the log prints from now on.</summary>
+    protected static StringWriter Capture()
+    {
+        var log = new StringWriter();
+        Console.SetOut(log);
+        return log;
     }
 }
