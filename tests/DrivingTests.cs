@@ -312,7 +312,6 @@ public class DrivingTests : SceneTest
     [Fact]
     public void ParkingOverTheBayCompletesTheLevelOnlyWithBothRaysOverGroundAndTheBackOnTheBay()
     {
-        Host.Load("Level4");
         SmallCarControlScript1.Total_Score = 0;
         foreach (var (front, back) in new[] { ((string)null, "parking"), ("parking", "Untagged"), ("Untagged", "parking") })
         {
