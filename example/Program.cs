@@ -71,12 +71,11 @@ static class Program
         for (float t = 0f; t < seconds - Step / 2; t += Step) Host.Frame(Step);
     }
 
-    /// <summary>Clears the scene that asked for another, and says which is loaded now.</summary>
+    /// <summary>Loads the scene that the last one asked for, and says which is loaded now.</summary>
     static void Next()
     {
-        var scene = Host.LoadRequested;
-        Host.Clear();
-        Say("scene " + scene);
+        Host.Load(Host.LoadRequested);
+        Say("scene " + Application.loadedLevelName);
     }
 
     /// <summary>A finger down on the button for a frame, then lifted there for another.</summary>

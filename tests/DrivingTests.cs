@@ -328,6 +328,7 @@ public class DrivingTests : SceneTest
         Assert.Equal(5, PlayerPrefs.GetInt("Levels"));
         ClickGui(430, 240);
         Assert.Equal("Level5", Host.LoadRequested);
+        Assert.Equal(5, PlayerPrefs.GetInt("Levels"));
     }
 
     [Fact]
@@ -407,6 +408,12 @@ public class DrivingTests : SceneTest
         Assert.Same(second, ai.activeWayPoint2);
         Host.Frame(0.1f);
         Assert.Equal(90f, ai.transform.rotation.eulerAngles.y, 3);
+
+        var velocity = ai.rigidbody.velocity;
+        Time.timeScale = 0f;
+        WheelContact(ai);
+        Host.Frame(0.1f);
+        Assert.Equal(velocity, ai.rigidbody.velocity);
     }
 
     [Fact]

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's device and player services (UnityEngine): time, input, screen,
-// scenes, saved settings, resources and the log, as the host sets them. See shared/DESIGN.md.
+// scenes, saved settings, resources and the log, as the host sets them.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -67,7 +67,7 @@ namespace UnityEngine
         public static void LoadLevel(string name) => LoadLevel(Array.IndexOf(Host.Scenes, name), name);
         public static void LoadLevel(int index) => LoadLevel(index, index.ToString());
 
-        /// <summary>Sets the loaded level and asks the host to build it; a scene not in the build loads nothing.</summary>
+        /// <summary>Asks the host to load the scene after this frame; a scene not in the build loads nothing.</summary>
         static void LoadLevel(int index, string asked)
         {
             if (index < 0 || index >= Host.Scenes.Length)
@@ -75,10 +75,15 @@ namespace UnityEngine
                 Debug.Log("Level '" + asked + "' couldn't be loaded because it is not in the build");
                 return;
             }
+            Host.LoadRequested = Host.Scenes[index];
+        }
+
+        /// <summary>The host has loaded the scene at that index: the level and its clock are the new scene's.</summary>
+        internal static void Loaded(int index)
+        {
             loadedLevel = index;
             loadedLevelName = Host.Scenes[index];
             Time.timeSinceLevelLoad = 0f;
-            Host.LoadRequested = loadedLevelName;
         }
 
         public static void Quit() => Host.QuitRequested = true;

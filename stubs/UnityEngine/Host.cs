@@ -47,12 +47,11 @@ namespace UnityEngine
             MouseDown = true;
         }
 
-        /// <summary>Clears the scene and sets that scene as the loaded one.</summary>
+        /// <summary>Clears the scene and sets that scene of the build as the loaded one; the host then builds it.</summary>
         public static void Load(string scene)
         {
             Clear();
-            Application.LoadLevel(scene);
-            LoadRequested = null;
+            Application.Loaded(Array.IndexOf(Scenes, scene));
         }
 
         /// <summary>Removes every object, invoke and coroutine; timeScale goes back to 1. PlayerPrefs stay.</summary>
@@ -80,7 +79,7 @@ namespace UnityEngine
                     b.started = true;
                     Send(b, "Start");
                 }
-            Each("FixedUpdate");
+            if (Time.deltaTime > 0f) Each("FixedUpdate"); // a stopped game (timeScale 0) runs no fixed step
             Each("Update");
             foreach (var call in invokes.Where(i => i.due <= Time.time).ToList())
             {

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine), not the engine itself: objects, components and
-// scripts, with only the members that the game's scripts call. See shared/DESIGN.md.
+// scripts, with only the members that the game's scripts call.
 using System;
 using System.Collections;
 using System.Collections.Generic;
