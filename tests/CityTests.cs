@@ -220,6 +220,13 @@ public class CityTests : SceneTest
         Tap(pause.pause);
         Run(0.5f);
         Assert.Equal(2, Regex.Matches(log.ToString(), "Working111111").Count);
+
+        Tap(pause.resume);
+        Tap(pause.pause);
+        Tap(pause.resume);
+        Run(0.3f);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(Pause.isPaused);
     }
 
     [Fact]
@@ -325,7 +332,7 @@ public class CityTests : SceneTest
     }
 
     [Fact]
-    public void TaskButtonsReloadTheLevel()
+    public void TaskReplayReloadsTheLevelAndNextLoadsTheNext()
     {
         foreach (var next in new[] { false, true })
         {
@@ -339,12 +346,12 @@ public class CityTests : SceneTest
             Assert.Null(Host.LoadRequested);
             Host.Click(button.transform.position.x * Screen.width, button.transform.position.y * Screen.height);
             Host.Frame(0.1f);
-            Assert.Equal("TheCity", Host.LoadRequested);
+            Assert.Equal(next ? "Level4" : "TheCity", Host.LoadRequested);
         }
     }
 
     [Fact]
-    public void ThePauseDialogFreezesTimeEachFrameAndItsButtonsRestartGoHomeOrResume()
+    public void ThePauseDialogFreezesTimeEachFrameAndItsButtonsRestartGoHomeOrResumeAndHideIt()
     {
         var dialog = Make<NewGuiScripteForTest>();
         dialog.GamePauseTex = Scenes.Tex("pause dialog");
@@ -357,9 +364,9 @@ public class CityTests : SceneTest
         ClickGui(370, 240);
         Assert.Equal("Splash", Host.LoadRequested);
         ClickGui(490, 240);
-        Assert.Equal(1f, Time.timeScale);
         Host.Frame(0.1f);
-        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.DoesNotContain("pause dialog", Host.Drawn);
 
         Host.Load("TheCity");
         Host.Drawn.Clear();

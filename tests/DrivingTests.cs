@@ -106,6 +106,7 @@ public class DrivingTests : SceneTest
         Hold(750, 80);
         Assert.Equal(-80f, car.WheelFR.motorTorque);
         Hold(600, 80);
+        Assert.Equal(0f, car.WheelFL.motorTorque);
         Assert.Equal(60f, car.WheelRL.brakeTorque);
         Assert.Equal(60f, car.WheelRR.brakeTorque);
         Assert.Equal(0f, car.WheelRR.motorTorque);
@@ -151,6 +152,7 @@ public class DrivingTests : SceneTest
         car = PoliceCar();
         car.RRParkObj.position = new Vector3(1f, 0f, 0f);
         car.ThiefCar.position = new Vector3(5f, 0f, 0f);
+        Make<Collider>("Wall").transform.position = new Vector3(-5f, 0f, 0f);
         Host.Frame(0.1f);
         Host.Frame(0.1f);
         Assert.Equal(100, SmallCarControlScript.Total_Score);
@@ -297,6 +299,7 @@ public class DrivingTests : SceneTest
         Hold(720, 80);
         Assert.Equal(-50f, car.WheelFL.motorTorque);
         Hold(600, 80);
+        Assert.Equal(0f, car.WheelFR.motorTorque);
         Assert.Equal(200f, car.WheelRL.brakeTorque);
         Assert.Equal(0f, car.WheelRL.motorTorque);
         Assert.True(car.brakeLightleft.renderer.enabled && car.brakeLightRight.renderer.enabled);
@@ -307,13 +310,33 @@ public class DrivingTests : SceneTest
         Host.Frame(0.1f);
         SmallCarControlScript1.xAxis = 0f;
         Assert.Equal(15f, car.WheelFR.steerAngle);
+        Host.Platform = RuntimePlatform.WindowsEditor;
+        Host.Axes["Vertical"] = 1f;
+        Host.KeysHeld.Add(KeyCode.Space);
+        Host.Frame(0.1f);
+        Assert.Equal(0f, car.WheelFL.motorTorque);
+        Assert.Equal(200f, car.WheelRR.brakeTorque);
     }
 
     [Fact]
-    public void ParkingOverTheBayCompletesTheLevelOnlyWithBothRaysOverGroundAndTheBackOnTheBay()
+    public void EscapeOpensAndClosesTheParkingQuitDialog()
+    {
+        ParkingCar();
+        Host.KeysDown.Add(KeyCode.Escape);
+        Host.Frame(0.1f);
+        Assert.Contains("quit", Host.Drawn);
+        Assert.Equal(0f, Time.timeScale);
+        Host.KeysDown.Add(KeyCode.Escape);
+        Host.Frame(0.1f);
+        Assert.DoesNotContain("quit", Host.Drawn);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void ParkingOverTheBayCompletesTheLevelOnlyWithBothRaysOnTheBay()
     {
         SmallCarControlScript1.Total_Score = 0;
-        foreach (var (front, back) in new[] { ((string)null, "parking"), ("parking", "Untagged"), ("Untagged", "parking") })
+        foreach (var (front, back) in new[] { ((string)null, "parking"), ("parking", "Untagged"), ("Untagged", "parking"), ("parking", "parking") })
         {
             Host.Load("Level4");
             ParkingCar();
@@ -321,7 +344,7 @@ public class DrivingTests : SceneTest
             Ground(-2f, back);
             Host.Frame(0.1f);
             Host.Frame(0.1f);
-            Assert.Equal(front == "Untagged", Host.Drawn.Contains("level complete"));
+            Assert.Equal(front == back, Host.Drawn.Contains("level complete"));
         }
         Assert.Equal(new[] { "level complete", "1" }, Host.Drawn);
         Assert.Equal(100, SmallCarControlScript1.Total_Score);
@@ -329,6 +352,9 @@ public class DrivingTests : SceneTest
         ClickGui(430, 240);
         Assert.Equal("Level5", Host.LoadRequested);
         Assert.Equal(5, PlayerPrefs.GetInt("Levels"));
+        PlayerPrefs.SetInt("Levels", 9);
+        Host.Frame(0.1f);
+        Assert.Equal(9, PlayerPrefs.GetInt("Levels"));
     }
 
     [Fact]
@@ -432,9 +458,12 @@ public class DrivingTests : SceneTest
     }
 
     [Fact]
-    public void AWaypointWithinSixGivesTheNextAsTargetAndStopCarHaltsTheAICar()
+    public void AWaypointWithinSixGivesTheNextAsTargetAndAtTheFinishTheAICarKeepsItsTimeAndStops()
     {
         var ai = AiCar(out var first, out var second);
+        Run(1f);
+        ai.gameObject.SendMessage("FinishTime");
+        Assert.Equal(1f, AI_Script.RaceFinishTime, 3);
         Assert.Equal(second.transform.position, first.CalculateTargetPosition(new Vector3(15f, 0f, 12f)));
         Assert.Equal(first.transform.position, first.CalculateTargetPosition(new Vector3(17f, 0f, 10f)));
         ai.rigidbody.velocity = new Vector3(3f, 1f, 3f);

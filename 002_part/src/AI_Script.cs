@@ -149,6 +149,7 @@ public class AI_Script:MonoBehaviour
 	
 	public virtual void Update()
 	{
+		timeCount += Time.deltaTime;
 		// Below 4 units per second the car counts as stalled. ResetCar acts only after a
 		// checkpoint has been passed.
 		if (rigidbody.velocity.magnitude < 4)

@@ -74,8 +74,9 @@ public class NewGuiScripteForTest : MonoBehaviour
         
             if (GUI.Button(new Rect(w * 0.6f, h * 0.47f,  w * 0.1f, w * 0.1f), ResumeTex))
             {
-                // Only the resume button puts time back to normal speed.
+                // Only the resume button puts time back to normal speed; it also hides the dialog.
                 Time.timeScale = 1;
+                enabled = false;
                
             }
        

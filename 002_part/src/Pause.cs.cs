@@ -80,13 +80,13 @@ public class Pause : MonoBehaviour
                         {
                             
                             // A second pause tap while paused does nothing.
-                            if (isPaused) return;
-
-                            StartCoroutine(PauseMenu());
+                            if (!isPaused)
+                                StartCoroutine(PauseMenu());
                         }
                     }
                     else if (resume.HitTest(touch.position))
                     {
+                        StopAllCoroutines();
                         Time.timeScale = 1;
                         isPaused = false;
                         pasuseWindow.active = false;

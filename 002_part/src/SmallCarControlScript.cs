@@ -306,12 +306,13 @@ void FixedUpdate () {
     
     else
     {
-        // Braking acts on the rear wheels only and cuts their drive torque. The front wheels keep
-        // any torque they already had.
+        // Braking acts on the rear wheels only and cuts the drive torque of all four.
         WheelRR.brakeTorque = 60;
         WheelRL.brakeTorque = 60;
         WheelRR.motorTorque = 0;
         WheelRL.motorTorque = 0;
+        WheelFR.motorTorque = 0;
+        WheelFL.motorTorque = 0;
     }
    
  
@@ -323,6 +324,8 @@ void FixedUpdate () {
         WheelRL.brakeTorque = 60;
         WheelRR.motorTorque = 0;
         WheelRL.motorTorque = 0;
+        WheelFR.motorTorque = 0;
+        WheelFL.motorTorque = 0;
        
 		 
         print("Brake Pressed");
@@ -418,9 +421,9 @@ void FixedUpdate () {
 		}
 		
 			RaycastHit hit= new RaycastHit();
-		// The || stops early, so the right-side ray is cast only when the left one hits nothing.
-		// hit then holds whichever ray struck.
-		if(Physics.Raycast(RLParkObj.position, Vector3.left,out hit) || Physics.Raycast(RRParkObj.position, Vector3.right,out hit))
+		// The right-side ray is cast unless the left one already struck the thief car. hit then
+		// holds the last ray that struck.
+		if((Physics.Raycast(RLParkObj.position, Vector3.left,out hit) && hit.collider.gameObject.tag =="ThiefCar") || Physics.Raycast(RRParkObj.position, Vector3.right,out hit))
 		{
 			print("Raycast Occur");
 			print(hit.collider.gameObject);
@@ -456,11 +459,11 @@ void FixedUpdate () {
 				
 				Vector2 aa = new Vector2(speedUnit + 0.015f*w/2, tilt + 0.06f*w - 0.015f*w/4);
 				
+				Matrix4x4 backupMatrix = GUI.matrix;
 				// Needle angle is SpeedValue*0.5 - MaxTorque*6. With MaxTorque 80 that is -480
 				// degrees at rest, and each 2 units of SpeedValue turn it one more degree.
 				GUIUtility.RotateAroundPivot(SpeedValue*0.5f-MaxTorque*6, aa);
 				
-				Matrix4x4 backupMatrix = GUI.matrix;
 				GUI.DrawTexture(pointerSpeed, speedOMeterPointer);
 				GUI.matrix = backupMatrix;		
 		

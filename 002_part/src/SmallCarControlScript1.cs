@@ -214,12 +214,13 @@ public class SmallCarControlScript1 : MonoBehaviour {
 		
 		if(brake)
 		{
-			// Braking acts only on the rear wheels, and only their motor torque is cleared; the
-			// front wheels keep whatever torque was last set.
+			// Braking acts only on the rear wheels, and the motor torque of all four is cleared.
 			WheelRR.brakeTorque = 200;
 			WheelRL.brakeTorque = 200;
 			WheelRR.motorTorque = 0;
 			WheelRL.motorTorque = 0;
+			WheelFR.motorTorque = 0;
+			WheelFL.motorTorque = 0;
 		}
 
 		if( Input.GetKey(KeyCode.Space)  )
@@ -230,6 +231,8 @@ public class SmallCarControlScript1 : MonoBehaviour {
 			WheelRL.brakeTorque = 200;
 			WheelRR.motorTorque = 0;
 			WheelRL.motorTorque = 0;
+			WheelFR.motorTorque = 0;
+			WheelFL.motorTorque = 0;
 			print("Brake Pressed");
 			
 		}
@@ -306,11 +309,12 @@ public class SmallCarControlScript1 : MonoBehaviour {
 		// below the car.
 		Vector3 fwd = transform.TransformDirection(Vector3.up);
 		RaycastHit hit1 = new RaycastHit();
-		// Both rays must hit something, but hit1 keeps only the back ray's result, so only the
-		// back point's surface is checked for the "parking" tag.
-		if ( (Physics.Raycast(FrontParkObj.position, -fwd, out hit1)) &&   (Physics.Raycast(BackParkObj.position, -fwd, out hit1)))
+		RaycastHit hit2 = new RaycastHit();
+		// Both rays must hit something, and both the front and the back point must be over the
+		// "parking" tag.
+		if ( (Physics.Raycast(FrontParkObj.position, -fwd, out hit1)) &&   (Physics.Raycast(BackParkObj.position, -fwd, out hit2)))
 		{
-			if(hit1.collider.gameObject.tag == "parking")
+			if(hit1.collider.gameObject.tag == "parking" && hit2.collider.gameObject.tag == "parking")
 				Success = true;
 		} 
 	
@@ -318,6 +322,8 @@ public class SmallCarControlScript1 : MonoBehaviour {
 		if( Input.GetKeyDown(KeyCode.Escape) )
 		{
 			GameManager.GAME_QUIT  = !GameManager.GAME_QUIT;
+			if(!GameManager.GAME_QUIT)
+				Time.timeScale = 1;
 		} 
 	}
 
@@ -492,8 +498,9 @@ public class SmallCarControlScript1 : MonoBehaviour {
 		int score = (int)tempFloat;
 		GUI.Label(new Rect (w * 0.65f , h * 0.5f ,w * 0.1f, h* 0.2f), score + string.Empty , style);
 		
-		// Level unlock progress is saved on every redraw of this dialog as the next scene index.
-		PlayerPrefs.SetInt("Levels",Application.loadedLevel+1);
+		// Level unlock progress is saved as the next scene index, only when it is higher than the saved one.
+		if(PlayerPrefs.GetInt("Levels") < Application.loadedLevel+1)
+			PlayerPrefs.SetInt("Levels",Application.loadedLevel+1);
 	}
 
 

@@ -13,7 +13,7 @@ public class Task : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update ()
 	{
-		// Both buttons reload the current scene; "next" does not advance to another level.
+		// "replay" reloads the current scene; "next" loads the scene after it.
 		if(Input.GetMouseButtonDown(0))
         {
 			if(replay.HitTest(Input.mousePosition))
@@ -22,7 +22,7 @@ public class Task : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0))
         {
 			if(next.HitTest(Input.mousePosition))
-				Application.LoadLevel(Application.loadedLevel);
+				Application.LoadLevel(Application.loadedLevel + 1);
 		}
 	}
 }

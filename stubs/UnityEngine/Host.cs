@@ -143,6 +143,8 @@ namespace UnityEngine
             return new Coroutine();
         }
 
+        internal static void StopCoroutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
+
         /// <summary>Runs the coroutine to its next yield: null waits a frame, WaitForSeconds that many scaled seconds.</summary>
         static void Step(MonoBehaviour owner, IEnumerator routine)
         {
