@@ -73,7 +73,7 @@ public class AI_Script:MonoBehaviour
 		MonoBehaviour.print(vec.z);
 		// Heading in the car's local frame: 0 is straight ahead and positive is to the right. For
 		// example, x=1 and z=1 gives 45 degrees, which is clamped to 25.
-		float angle = (float)Mathf.Atan2(vec.x, vec.z);
+		float angle = Mathf.Atan2(vec.x, vec.z);
 		angle *= Mathf.Rad2Deg;
 		angle = Mathf.Clamp(angle, -steerMaxAngle, steerMaxAngle);
 		frontLeftWheel.localEulerAngles = new Vector3(0, angle, 0);

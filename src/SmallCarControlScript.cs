@@ -653,7 +653,7 @@ void FixedUpdate () {
 	{
 		
 		ThiefCar.active =false;
-		((ThiefCarScript)ThiefCar.GetComponent(typeof(ThiefCarScript))).enabled=true;
+		ThiefCar.GetComponent<ThiefCarScript>().enabled=true;
 		// The flag limits this ad to once per scene load, even though OnGUI calls this method
 		// every frame. The same holds for gameoverAd.
 		if(levelCompAd)

@@ -34,7 +34,7 @@ public class ThiefCarScript : MonoBehaviour
             transform.Translate(Vector3.forward * 2.5f);
             // Scheduled again every frame, so CameraDisable keeps firing 1.1 s after each frame
             // until completion.
-            Invoke("CameraDisable", (float)1.1);
+            Invoke("CameraDisable", 1.1f);
         }
         else
         {
@@ -65,7 +65,7 @@ public class ThiefCarScript : MonoBehaviour
         print("Camera Disable");
         Theifcamera.enabled = false;
         PoliceCar.active = true;
-        ((SmallCarControlScript)PoliceCar.GetComponent(typeof(SmallCarControlScript))).enabled = true;
+        PoliceCar.GetComponent<SmallCarControlScript>().enabled = true;
         audioSource.Stop();
     }
 

@@ -62,7 +62,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
         /// <summary>The first live active object of that name.</summary>
         public static GameObject Find(string name) => Host.objects.FirstOrDefault(o => o.active && o.name == name);
@@ -91,7 +90,6 @@ namespace UnityEngine
         public bool active { get => gameObject.active; set => gameObject.active = value; }
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public Rigidbody rigidbody => GetComponent<Rigidbody>();
         public Renderer renderer => GetComponent<Renderer>();
         public Collider collider => GetComponent<Collider>();
