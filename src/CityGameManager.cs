@@ -41,12 +41,10 @@ public class CityGameManager : MonoBehaviour
 	/// </summary>
 	public IEnumerator Start()
 	{
-		bool flag = false;
-		bool flag2 = false;
 		// These statics keep their values across scene reloads, so a replay would otherwise start
 		// already over or already tapped.
-		CityGameManager.is_game_over = flag;
-		CityGameManager.ScrnTap = flag2;
+		CityGameManager.is_game_over = false;
+		CityGameManager.ScrnTap = false;
 		Debug.Log("LEVELSELECET" + PlayerPrefs.GetInt("level"));
 		CityGameManager.checkPoint = 0;
 		int num = 0;
@@ -121,17 +119,16 @@ public class CityGameManager : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Nothing runs until the instruction phase ends.
 		if (!instrution)
 		{
 			if (Input.GetMouseButtonDown(0))
 			{
 				tap.active = false;
-				CityGameManager.ScrnTap = flag;
+				CityGameManager.ScrnTap = true;
 			}
 			// The clock starts at the first tap and stops at game over.
-			if (!CityGameManager.is_game_over && CityGameManager.ScrnTap == flag)
+			if (!CityGameManager.is_game_over && CityGameManager.ScrnTap)
 			{
 				completionTime -= Time.deltaTime;
 			}
@@ -145,13 +142,12 @@ public class CityGameManager : MonoBehaviour
 				// 0.01 slows the scene to a near stop without freezing it completely.
 				Time.timeScale = 0.01f;
 				completionTime = 0f;
-				CityGameManager.is_game_over = flag;
+				CityGameManager.is_game_over = true;
 				CityGameManager.ScrnTap = false;
 			}
 			// Checkpoints needed per mission: 0 needs 2, 1 needs 3, 2 needs 5, 3 needs 6, 4 needs
 			// 7. The test is exact equality, and the count resets to 0 so a win triggers once.
-			object obj = mission_Status;
-			if (object.Equals(obj, 0))
+			if (object.Equals(mission_Status, 0))
 			{
 				if (CityGameManager.checkPoint == 2 && !(completionTime <= 0f))
 				{
@@ -159,11 +155,11 @@ public class CityGameManager : MonoBehaviour
 					PlayerPrefs.SetInt("MissionClear", 1);
 					CityGameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
-					CityGameManager.is_game_over = flag;
+					CityGameManager.is_game_over = true;
 					CityGameManager.ScrnTap = false;
 				}
 			}
-			else if (object.Equals(obj, 1))
+			else if (object.Equals(mission_Status, 1))
 			{
 				if (CityGameManager.checkPoint == 3 && !(completionTime <= 0f))
 				{
@@ -171,11 +167,11 @@ public class CityGameManager : MonoBehaviour
 					PlayerPrefs.SetInt("MissionClear", 2);
 					CityGameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
-					CityGameManager.is_game_over = flag;
+					CityGameManager.is_game_over = true;
 					CityGameManager.ScrnTap = false;
 				}
 			}
-			else if (object.Equals(obj, 2))
+			else if (object.Equals(mission_Status, 2))
 			{
 				if (CityGameManager.checkPoint == 5 && !(completionTime <= 0f))
 				{
@@ -183,11 +179,11 @@ public class CityGameManager : MonoBehaviour
 					PlayerPrefs.SetInt("MissionClear", 3);
 					CityGameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
-					CityGameManager.is_game_over = flag;
+					CityGameManager.is_game_over = true;
 					CityGameManager.ScrnTap = false;
 				}
 			}
-			else if (object.Equals(obj, 3))
+			else if (object.Equals(mission_Status, 3))
 			{
 				if (CityGameManager.checkPoint == 6 && !(completionTime <= 0f))
 				{
@@ -195,11 +191,11 @@ public class CityGameManager : MonoBehaviour
 					PlayerPrefs.SetInt("MissionClear", 4);
 					CityGameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
-					CityGameManager.is_game_over = flag;
+					CityGameManager.is_game_over = true;
 					CityGameManager.ScrnTap = false;
 				}
 			}
-			else if (object.Equals(obj, 4))
+			else if (object.Equals(mission_Status, 4))
 			{
 				if (CityGameManager.checkPoint == 7 && !(completionTime <= 0f))
 				{
@@ -207,7 +203,7 @@ public class CityGameManager : MonoBehaviour
 					PlayerPrefs.SetInt("MissionClear", 4);
 					CityGameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
-					CityGameManager.is_game_over = flag;
+					CityGameManager.is_game_over = true;
 					CityGameManager.ScrnTap = false;
 				}
 			}

@@ -24,8 +24,7 @@ public class SelectLevel : MonoBehaviour
         Time.timeScale = 1;
 		// Holds the highest unlocked index. It is 0 when the key is absent, so level 0 is always
 		// open.
-		int levelcompleted= PlayerPrefs.GetInt("MissionClear");
-        unlocked = levelcompleted;
+        unlocked = PlayerPrefs.GetInt("MissionClear");
         Debug.Log(unlocked);
         laoding.active = false;
 

@@ -190,7 +190,7 @@ void SteerCar()
 		float turnAngelSmoothSpeed = Mathf.Lerp(lowSpeedSteerAngel, highSpeedSteerAngel, temp);
 		// This replaces the value set two lines above, so only the speed-based angle reaches the
 		// wheels.
-		steerAngel = turnAngelSmoothSpeed * steer * 1;
+		steerAngel = turnAngelSmoothSpeed * steer;
 		// Apply steering angel
 		
 			WheelFL.steerAngle = steerAngel;
@@ -356,7 +356,7 @@ void FixedUpdate () {
 
 		
 		// Speometer
-		float delta = ((GetComponent<Rigidbody>().velocity.magnitude) *(1))/(10);
+		float delta = GetComponent<Rigidbody>().velocity.magnitude / 10;
 		
 		// Speed shown on the dial, for example 10 m/s gives 26.
 		SpeedValue  = (int)(GetComponent<Rigidbody>().velocity.magnitude*2.6f);

@@ -20,18 +20,13 @@ public class SmoothFollow2D : MonoBehaviour
         // X and Y are damped separately with their own velocity parts, carried between frames by
         // SmoothDamp; z is never changed.
         float xValue = Mathf.SmoothDamp(thisTransform.position.x, target.position.x, ref velocity.x, smoothTime);
-        Vector3 vector;
-        Transform transform = thisTransform;
-        vector = thisTransform.position;
-        float x;
-        vector.x = x = xValue;
-        transform.position = vector;
+        Vector3 vector = thisTransform.position;
+        vector.x = xValue;
+        thisTransform.position = vector;
         // Position is read again so writing y keeps the x just set.
         vector = thisTransform.position;
-        float y;
-        vector.y = y = Mathf.SmoothDamp(thisTransform.position.y, target.position.y, ref velocity.y, smoothTime);
-        Transform transform2 = thisTransform;
-        transform2.position = vector;
+        vector.y = Mathf.SmoothDamp(thisTransform.position.y, target.position.y, ref velocity.y, smoothTime);
+        thisTransform.position = vector;
     }
 
 }

@@ -46,8 +46,7 @@ public class ThiefCarScript : MonoBehaviour
             // NextCreate starts at 0, so the first batch spawns after 20 s, then every 20 s.
             NextCreate = Time.time;
 
-            int i;
-            for (i = 0; i < 5; i = i + 1)
+            for (int i = 0; i < 5; i++)
             {
                 // Batch one places z 3200 to 16000; the next begins at 19200.
                 count++;
