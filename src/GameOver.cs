@@ -45,13 +45,13 @@ public class GameOver : MonoBehaviour
 				int length = touches.Length;
 				while (num < length)
 				{
-					Touch val = touches[num];
+					Touch touch = touches[num];
 					// A touch that begins on a button shows its pressed texture at index 1. The
 					// action happens on release, over whichever button is under the finger at that
 					// moment.
-					if (val.phase == TouchPhase.Began)
+					if (touch.phase == TouchPhase.Began)
 					{
-						if (rePlay.HitTest(val.position))
+						if (rePlay.HitTest(touch.position))
 						{
 							if (PlayerPrefs.GetInt("Sound") == 0)
 							{
@@ -59,7 +59,7 @@ public class GameOver : MonoBehaviour
 							}
 							rePlay.texture = rePlaySelectors[1];
 						}
-						else if (quit.HitTest(val.position))
+						else if (quit.HitTest(touch.position))
 						{
 							if (PlayerPrefs.GetInt("Sound") == 0)
 							{
@@ -68,16 +68,16 @@ public class GameOver : MonoBehaviour
 							quit.texture = quitSelectors[1];
 						}
 					}
-					else if (val.phase == TouchPhase.Ended)
+					else if (touch.phase == TouchPhase.Ended)
 					{
-						if (rePlay.HitTest(val.position))
+						if (rePlay.HitTest(touch.position))
 						{
 							// timeScale persists across scene loads, so it is restored before
 							// leaving.
 							Time.timeScale = 1f;
 							Application.LoadLevel(Application.loadedLevel);
 						}
-						else if (quit.HitTest(val.position))
+						else if (quit.HitTest(touch.position))
 						{
 							Time.timeScale = 1f;
 							Application.LoadLevel("LevelSelection");

@@ -117,7 +117,7 @@ public int score =0;
  static public int Total_Score =0;
 
 bool Onetime=false;
-float  tempFloat=0;
+float  scoreTally=0;
 
 
 // Audio
@@ -184,10 +184,10 @@ void SteerCar()
 		float checkSpeed = 200 * (30f/CurrentSpeed);
 		float steerAngel = checkSpeed*steer;
 		// Lerp the turnt angel between lowSpeedSteerAngel and highSpeedSteerAngel by the car's forward velocity
-		float temp  = GetComponent<Rigidbody>().velocity.magnitude/lowestSteerAtSpeed;
+		float speedRatio  = GetComponent<Rigidbody>().velocity.magnitude/lowestSteerAtSpeed;
 		// With the defaults of 7 and 9, standing still gives 7 degrees and 3.5 m/s gives 8 degrees
 		// per unit of steer.
-		float turnAngelSmoothSpeed = Mathf.Lerp(lowSpeedSteerAngel, highSpeedSteerAngel, temp);
+		float turnAngelSmoothSpeed = Mathf.Lerp(lowSpeedSteerAngel, highSpeedSteerAngel, speedRatio);
 		// This replaces the value set two lines above, so only the speed-based angle reaches the
 		// wheels.
 		steerAngel = turnAngelSmoothSpeed * steer;
@@ -356,7 +356,7 @@ void FixedUpdate () {
 
 		
 		// Speometer
-		float delta = GetComponent<Rigidbody>().velocity.magnitude / 10;
+		float enginePitch = GetComponent<Rigidbody>().velocity.magnitude / 10;
 		
 		// Speed shown on the dial, for example 10 m/s gives 26.
 		SpeedValue  = (int)(GetComponent<Rigidbody>().velocity.magnitude*2.6f);
@@ -374,7 +374,7 @@ void FixedUpdate () {
 		
 		
 	  // Engine pitch follows speed/10, clamped to 0.1..4. For example 20 m/s gives pitch 2.
-	  if(isAdudioPlay)	audio.pitch  = Mathf.Clamp(delta, .1f, 4);
+	  if(isAdudioPlay)	audio.pitch  = Mathf.Clamp(enginePitch, .1f, 4);
 	  
 	  
 	   
@@ -457,12 +457,12 @@ void FixedUpdate () {
 		float tilt = 0.23f*w/3.5f;
 		Rect pointerSpeed = new Rect(speedUnit, tilt , 0.015f*w, 0.06f*w);
 				
-				Vector2 aa = new Vector2(speedUnit + 0.015f*w/2, tilt + 0.06f*w - 0.015f*w/4);
+				Vector2 pivot = new Vector2(speedUnit + 0.015f*w/2, tilt + 0.06f*w - 0.015f*w/4);
 				
 				Matrix4x4 backupMatrix = GUI.matrix;
 				// Needle angle is SpeedValue*0.5 - MaxTorque*6. With MaxTorque 80 that is -480
 				// degrees at rest, and each 2 units of SpeedValue turn it one more degree.
-				GUIUtility.RotateAroundPivot(SpeedValue*0.5f-MaxTorque*6, aa);
+				GUIUtility.RotateAroundPivot(SpeedValue*0.5f-MaxTorque*6, pivot);
 				
 				GUI.DrawTexture(pointerSpeed, speedOMeterPointer);
 				GUI.matrix = backupMatrix;		
@@ -591,17 +591,17 @@ void FixedUpdate () {
 		else GUI.DrawTexture(GareRectFwd,GareTexRev);
 		// timeSinceLevelLoad runs on scaled time, so the countdown freezes while timeScale is 0.
 		// RestSecs = 250 - elapsed whole seconds.
-		int clockRefresh = (int)Time.timeSinceLevelLoad ;
+		int elapsedSecs = (int)Time.timeSinceLevelLoad ;
 		
 		if(LevelControl.Level <=2)
-		RestSecs = StartTime - clockRefresh;
+		RestSecs = StartTime - elapsedSecs;
 		
 		  if(LevelControl.Level <= 8)
-		RestSecs = StartTime - clockRefresh;
+		RestSecs = StartTime - elapsedSecs;
 		
 		
 		  if(LevelControl.Level >8)
-		RestSecs = StartTime - clockRefresh;
+		RestSecs = StartTime - elapsedSecs;
 	
 			
 		// Game over fires when the count reaches exactly 0.
@@ -666,8 +666,8 @@ void FixedUpdate () {
 		isAdudioPlay=false;
 		 
 		  // Each OnGUI pass adds 0.9 until the value passes Total_Score.
-		  if(tempFloat<=Total_Score)
-		tempFloat+=0.9f;
+		  if(scoreTally<=Total_Score)
+		scoreTally+=0.9f;
 
 		
 		Time.timeScale=0;

@@ -110,7 +110,7 @@ public class SmallCarControlScript1 : MonoBehaviour {
 	public int Coins;
 	public int Chances  = 3;
 	public int LevelComplete;
-	float tempFloat;
+	float scoreTally;
 
 	public GameObject AdmonInterst;
 	bool levelCompAd=true,gameoverAd=true,isQuit;
@@ -305,14 +305,14 @@ public class SmallCarControlScript1 : MonoBehaviour {
 
 		}
 		
-		// Vector3.up in local space is used as the car's up axis, so -fwd casts straight down
+		// Vector3.up in local space is used as the car's up axis, so -carUp casts straight down
 		// below the car.
-		Vector3 fwd = transform.TransformDirection(Vector3.up);
+		Vector3 carUp = transform.TransformDirection(Vector3.up);
 		RaycastHit hit1 = new RaycastHit();
 		RaycastHit hit2 = new RaycastHit();
 		// Both rays must hit something, and both the front and the back point must be over the
 		// "parking" tag.
-		if ( (Physics.Raycast(FrontParkObj.position, -fwd, out hit1)) &&   (Physics.Raycast(BackParkObj.position, -fwd, out hit2)))
+		if ( (Physics.Raycast(FrontParkObj.position, -carUp, out hit1)) &&   (Physics.Raycast(BackParkObj.position, -carUp, out hit2)))
 		{
 			if(hit1.collider.gameObject.tag == "parking" && hit2.collider.gameObject.tag == "parking")
 				Success = true;
@@ -419,16 +419,16 @@ public class SmallCarControlScript1 : MonoBehaviour {
 				
 				
 				// For Counting Timer For Game Play
-				int restTime = (int)(Time.timeSinceLevelLoad - StartTime);	
+				int elapsedSecs = (int)(Time.timeSinceLevelLoad - StartTime);	
 				
 				// Time limits are 40 s for levels up to 4, 60 s for 5 to 8, and 80 s after that.
 				// For example, level 6 with 15 s elapsed shows 45.
 				if(Application.loadedLevel <= 4)
-					RestSecs = 40 - restTime;   
+					RestSecs = 40 - elapsedSecs;   
 				else if(Application.loadedLevel <= 8)
-					RestSecs = 60 - restTime;   
+					RestSecs = 60 - elapsedSecs;   
 				else if(Application.loadedLevel > 8 )
-					RestSecs = 80 - restTime;   
+					RestSecs = 80 - elapsedSecs;   
 				
 				
 				// This is an exact match on 0. It works because the label updates every frame, but
@@ -478,9 +478,9 @@ public class SmallCarControlScript1 : MonoBehaviour {
 		}
 		// The displayed score counts up by 0.9 per OnGUI call until it passes Total_Score, which
 		// gives a tally animation.
-		if(tempFloat <= Total_Score)
+		if(scoreTally <= Total_Score)
 		{
-			tempFloat += 0.9f;
+			scoreTally += 0.9f;
 		}
 		Time.timeScale = 0;
 		GUI.DrawTexture(LevelCompRect , LevelCompTex);
@@ -495,7 +495,7 @@ public class SmallCarControlScript1 : MonoBehaviour {
 			Application.LoadLevel(Application.loadedLevelName);
 		}
 		
-		int score = (int)tempFloat;
+		int score = (int)scoreTally;
 		GUI.Label(new Rect (w * 0.65f , h * 0.5f ,w * 0.1f, h* 0.2f), score + string.Empty , style);
 		
 		// Level unlock progress is saved as the next scene index, only when it is higher than the saved one.
